@@ -62,6 +62,16 @@ public static partial class FrameworkServiceCollectionExtensions
         return services;
     }
 
+    private static void AddQuartz(IServiceCollection services, CMSFrameworkOptions options)
+    {
+        if (options.EnableQuartz)
+            services.AddQuartz(options.QuartzConfigur);
+        if (options.EnableQuartzHostedService)
+            services.AddQuartzHostedService(options.QuartzHostedConfigure);
+        if (options.EnableQuartzServer)
+            services.AddQuartzServer(options.QuartzServerConfigure);
+    }
+
     private static void AddResponseCompression(IServiceCollection services, CMSFrameworkOptions options)
     {
         if (options.EnableResponseCompression)

@@ -62,6 +62,30 @@ public static class ServiceCollectionExtensions
     }
 
     /// <summary>
+    /// 添加 Api 版本控制
+    /// </summary>
+    /// <param name="services"></param>
+    /// <param name="setupAction"></param>
+    /// <param name="explorerSetupAction"></param>
+    /// <returns></returns>
+    public static IServiceCollection AddCoreApiVersioning(this IServiceCollection services, Action<Microsoft.AspNetCore.Mvc.Versioning.ApiVersioningOptions> setupAction = null, Action<Microsoft.AspNetCore.Mvc.ApiExplorer.ApiExplorerOptions> explorerSetupAction = null)
+    {
+        services.AddApiVersioning(options =>
+        {
+            options.AssumeDefaultVersionWhenUnspecified = true;
+            setupAction?.Invoke(options);
+        });
+        services.AddVersionedApiExplorer(options =>
+        {
+            options.GroupNameFormat = "'v'VVV";
+            options.SubstituteApiVersionInUrl = true;
+            explorerSetupAction?.Invoke(options);
+        });
+
+        return services;
+    }
+
+    /// <summary>
     /// 添加 服务健康检测
     /// </summary>
     /// <param name="services"></param>
