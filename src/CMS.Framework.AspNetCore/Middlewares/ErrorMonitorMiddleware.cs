@@ -23,7 +23,7 @@ public class ErrorMonitorMiddleware
     {
         await next(context);
 
-        if (context.Response.StatusCode >= 400)
+        if (context.Response.StatusCode >= StatusCodes.Status400BadRequest)
         {
             ErrorRequestInfo info = ExceptionMonitorMiddleware.CreateInfo<ErrorRequestInfo>(context);
             info.HttpCode = context.Response.StatusCode;
