@@ -119,13 +119,13 @@ public static partial class FrameworkServiceCollectionExtensions
     {
         if (options.EnableRedis)
         {
-            IConnectionMultiplexer muti = options.RedisConnectionCreator?.Create();
+            IConnectionMultiplexer multiplexer = options.RedisConnectionCreator?.Create();
 
-            if (muti == null)
+            if (multiplexer == null)
                 throw new InvalidOperationException("Got redis connect is null");
 
             //注入redis连接 默认数据库,可能为 null
-            services.AddSingleton(muti);
+            services.AddSingleton(multiplexer);
             services.AddScoped(s => s.GetRequiredService<IConnectionMultiplexer>().GetDatabase());
 
             IRedisClient client = options.RedisClientBuilder.Build();
@@ -138,17 +138,17 @@ public static partial class FrameworkServiceCollectionExtensions
 
     private static void AddLang(IServiceCollection services, CMSFrameworkOptions options)
     {
-        services.AddSingleton<ILanguageService>(opt =>
+        services.AddSingleton<ILanguageService>(provider =>
         {
-            IConfiguration configuration = opt.GetRequiredService<IConfiguration>();
-            LangResourceOptions langOpt = options.LangOptions ?? opt.GetService<LangResourceOptions>() ?? LangResourceOptions.FromDefault();
+            IConfiguration configuration = provider.GetRequiredService<IConfiguration>();
+            LangResourceOptions langOpt = options.LangOptions ?? provider.GetService<LangResourceOptions>() ?? LangResourceOptions.FromDefault();
             configuration.GetSection("Lang").Bind(langOpt);
             ILanguageService service = new LanguageService();
             if (langOpt.LangFolders != null && langOpt.LangFolders.Length > 0)
             {
-                foreach (string langFold in langOpt.LangFolders)
+                foreach (string langFolder in langOpt.LangFolders)
                 {
-                    string langPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, langFold);
+                    string langPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, langFolder);
 
                     if (Directory.Exists(langPath))
                     {
@@ -161,10 +161,10 @@ public static partial class FrameworkServiceCollectionExtensions
                 }
             }
 
-            string header = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wwwroot", "language");
-            if (Directory.Exists(header))
+            string wwwrootLangPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wwwroot", "language");
+            if (Directory.Exists(wwwrootLangPath))
             {
-                service.AddJsonByFileName(path: header, searchOption: SearchOption.TopDirectoryOnly, reloadOnChange: false);
+                service.AddJsonByFileName(path: wwwrootLangPath, searchOption: SearchOption.TopDirectoryOnly, reloadOnChange: false);
             }
 
             return service;
@@ -185,12 +185,12 @@ public static partial class FrameworkServiceCollectionExtensions
 
         services.AddScoped<ICacheVisitor>(x =>
         {
-            IDatabase dataobj = x.GetService<IDatabase>();
+            IDatabase database = x.GetService<IDatabase>();
 
-            if (dataobj == null)
-                dataobj = x.GetRequiredService<IConnectionMultiplexer>().GetDatabase();
+            if (database == null)
+                database = x.GetRequiredService<IConnectionMultiplexer>().GetDatabase();
 
-            return new RedisCacheVisitor(dataobj, x.GetRequiredService<IEntityConvertor>());
+            return new RedisCacheVisitor(database, x.GetRequiredService<IEntityConvertor>());
         });
 
         services.AddSingleton<ITimeHelper>(DefaultTimeHelper.Default);
