@@ -31,9 +31,7 @@ public static class ApplicationBuilderExtensions
 
     public static IApplicationBuilder UseSwaggerWithVersioning(this IApplicationBuilder appBuilder, Action<SwaggerOptions> setupAction = null, Action<SwaggerUIOptions> setupUIAction = null, IEnumerable<string> groups = null)
     {
-        var service = appBuilder.ApplicationServices;
-
-        IApiVersionDescriptionProvider provider = service.GetRequiredService<IApiVersionDescriptionProvider>();
+        IApiVersionDescriptionProvider provider = appBuilder.ApplicationServices.GetRequiredService<IApiVersionDescriptionProvider>();
 
         appBuilder.UseSwagger(setupAction);
 

@@ -25,8 +25,6 @@ public class ConnectStringRedisConnectionCreator : IRedisConnectionCreator
     /// <returns></returns>
     public IConnectionMultiplexer Create()
     {
-        IConnectionMultiplexer multiplexer = ConnectionMultiplexer.Connect(ConnectString);
-
-        return multiplexer;
+        return ConnectionMultiplexer.Connect(ConnectString);
     }
 }

@@ -67,8 +67,6 @@ static class EnableProxyServiceExtensions
                         $"Type {targetType} does not has attribute {typeof(CacheProxyAttribute)}");
                 }
 
-                CacheProxyByAttribute byAttribute = proType.GetCustomAttribute<CacheProxyByAttribute>();
-
                 services.Add(
                     new ServiceDescriptor(attr.ProxyType, attr.ProxyType, lifetime)
                     );//添加 基本类型
@@ -78,11 +76,9 @@ static class EnableProxyServiceExtensions
                     provider =>
                     {
 
-                        object target = ActivatorUtilities.CreateInstance(provider, proType
+                        return ActivatorUtilities.CreateInstance(provider, proType
                         , ActivatorUtilities.CreateInstance(provider, attr.ProxyType),
                         provider.GetRequiredService<IDataFinderFactory>());
-
-                        return target;
                     },
                     lifetime));
             }

@@ -19,9 +19,7 @@ public class UserTokenService
     {
         var array = token.Split('.');
 
-        var key = KeyGenerator.Concat(Header, userId, array[2]);
-
-        return key;
+        return KeyGenerator.Concat(Header, userId, array[2]);
     }
 
     /// <summary>
