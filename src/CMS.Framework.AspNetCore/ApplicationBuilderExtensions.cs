@@ -20,7 +20,7 @@ public static class ApplicationBuilderExtensions
     }
 
     /// <summary>
-    /// 注册 Framwork的 ExceptionMonitor 中间件
+    /// 注册 Framework的 ExceptionMonitor 中间件
     /// </summary>
     /// <param name="appBuilder"></param>
     /// <returns></returns>

@@ -25,7 +25,7 @@ public static class ServiceCollectionExtensions
     }
 
     /// <summary>
-    /// 添加Framwork 的api接口身份认证
+    /// 添加Framework 的api接口身份认证
     /// </summary>
     /// <param name="services"></param>
     /// <returns></returns>
