@@ -21,9 +21,9 @@ public class CurrentUser : ICurrentUser
         {
             UserAccount = httpContextAccessor.HttpContext?.User.Identity?.Name;
 
-            var userid = httpContextAccessor.HttpContext?.User.Claims.FirstOrDefault(claim => claim.Type == ClaimTypes.NameIdentifier);
-            if (userid != null)
-                UserId = userid.Value;
+            var userIdClaim = httpContextAccessor.HttpContext?.User.Claims.FirstOrDefault(claim => claim.Type == ClaimTypes.NameIdentifier);
+            if (userIdClaim != null)
+                UserId = userIdClaim.Value;
         }
         catch (Exception)
         {

@@ -17,9 +17,9 @@ public class UserTokenService
 
     protected string GetKey(string userId, string token)
     {
-        var array = token.Split('.');
+        var tokenParts = token.Split('.');
 
-        return KeyGenerator.Concat(Header, userId, array[2]);
+        return KeyGenerator.Concat(Header, userId, tokenParts[2]);
     }
 
     /// <summary>
